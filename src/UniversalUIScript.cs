@@ -360,6 +360,7 @@ public class UniversalUIScript : MonoBehaviour {
     finalResultPanel.SetActive(true);
     humanWin = didHumanWin;
     PaintMenuAtLocation(loc.code);
+    StartCoroutine(addExperience());
   }
 
   List<string> availableCharacters(string locCode) {
@@ -382,35 +383,31 @@ public class UniversalUIScript : MonoBehaviour {
     location = TennisLib.GameManager().rpg.LookupLocation("park");
   }
 
-  /// <summary>
-  /// Unlike toCityCourt and toPark, the opponent loads before courtName is set, so it is picked for
-  /// the previous court.
-  /// </summary>
   public void toClub() {
-    loadInCurrentOpponent();
     courtName = "club";
     uiLocation.text = "Stoneridge Club";
+    loadInCurrentOpponent();
     location = TennisLib.GameManager().rpg.LookupLocation("club");
   }
 
   public void toRome() {
-    loadInCurrentOpponent();
     courtName = "rome";
     uiLocation.text = "Rome";
+    loadInCurrentOpponent();
     location = TennisLib.GameManager().rpg.LookupLocation("rome");
   }
 
   public void toTokyo() {
-    loadInCurrentOpponent();
     courtName = "tokyo";
     uiLocation.text = "Tokyo";
+    loadInCurrentOpponent();
     location = TennisLib.GameManager().rpg.LookupLocation("tokyo");
   }
 
   public void toAlps() {
-    loadInCurrentOpponent();
     courtName = "alps";
     uiLocation.text = "The Alps";
+    loadInCurrentOpponent();
     location = TennisLib.GameManager().rpg.LookupLocation("alps");
   }
 
@@ -613,15 +610,11 @@ public class UniversalUIScript : MonoBehaviour {
     apartmentButton.SetActive(true);
   }
 
-  /// <summary>
-  /// Percentage on the apartment panel is worked out before expMaxForLevel is refreshed, so it can
-  /// use the previous maximum.
-  /// </summary>
   public void updateExperience() {
     experience = Bridge.HumanXP();
+    expMaxForLevel = TennisLib.Human().TotalXPNeededToAdvance();
     percentageApartment.text = Mathf.Round(experience/expMaxForLevel*100) + "%";
     yourLevelApartment.text = "Your Level: " + levelExp;
-    expMaxForLevel = TennisLib.Human().TotalXPNeededToAdvance();
     percentage.text = Mathf.Round(experience/expMaxForLevel*100) + "%";
     yourLevel.text = "Your Level: " + levelExp;
     expbar.transform.localScale = scaleForExpBar(expMaxForLevel, experience);
