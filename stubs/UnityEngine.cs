@@ -218,7 +218,7 @@ namespace UnityEngine {
     }
   }
 
-  public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+  public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
   public static class Time {
     public static float time;

@@ -15,9 +15,10 @@ public class JobTests : GameTest {
     Assert.True(menu.urban.activeSelf);
     Assert.False(menu.apartmentPanel.activeSelf);
     Assert.Equal("City Court", menu.uiLocation.text);
-    NPC opponent = Game().rpg.LookupCharacter(Game().rpg.LookupLocation("urban").AllAvailableCharacterCodes()
-                                              .Find(code => menu.playEnemy.text == "Play " + Game().rpg.LookupCharacter(code).firstName));
-    Assert.Equal("Level " + opponent.Level(), menu.levelEnemy.text);
+    RPG rpg = Game().rpg;
+    NPC shown = rpg.LookupLocation("urban").AllAvailableCharacterCodes().ConvertAll(rpg.LookupCharacter)
+      .Find(c => menu.playEnemy.text == "Play " + c.firstName);
+    Assert.Equal("Level " + shown.Level(), menu.levelEnemy.text);
 
     Application.Quit();
     StartWithSave(0, 2, 100);
@@ -192,19 +193,18 @@ public class JobTests : GameTest {
   }
 
   [Theory]
-  [InlineData(WrapMode.Once, 10)]
-  [InlineData(WrapMode.Loop, 2)]
-  [InlineData(WrapMode.PingPong, 8)]
-  public void SplineAnimatorWrapsItsProgress(WrapMode mode, float x) {
+  [InlineData(WrapMode.Once, 6, 4)]
+  [InlineData(WrapMode.Loop, 2, 0)]
+  [InlineData(WrapMode.PingPong, 6, 2)]
+  public void SplineAnimatorWrapsItsProgress(WrapMode mode, float x, float z) {
     GameObject mover = new GameObject("mover");
     Player.AddScripts(mover, typeof(SplineAnimator));
     SplineAnimator animator = mover.GetComponent<SplineAnimator>();
     animator.spline.controlPoints.AddRange(new[] { new Vector3(0, 0, 0), new Vector3(6, 0, 0), new Vector3(6, 0, 4) });
     animator.wrapMode = mode;
     Application.RunPlayerLoop(1.2f);
-    Vector3 expected = animator.spline.GetPositionOnSpline(x / 10);
-    Assert.Equal(expected.x, mover.transform.position.x, 3);
-    Assert.Equal(expected.z, mover.transform.position.z, 3);
+    Assert.Equal(x, mover.transform.position.x, 3);
+    Assert.Equal(z, mover.transform.position.z, 3);
   }
 
   [Fact]
