@@ -171,9 +171,11 @@ namespace UnityEngine {
     }
 
     internal static void StepDue() {
-      running.RemoveAll(c => c.owner.gameObject.destroyed);
       foreach (Coroutine c in running.ToArray()) {
-        if (c.steppedInFrame < Time.frameCount && Time.time >= c.resumeAt && !c.owner.gameObject.destroyed) {
+        if (c.owner.gameObject.destroyed) {
+          running.Remove(c);
+        }
+        else if (c.steppedInFrame < Time.frameCount && Time.time >= c.resumeAt) {
           c.Step();
         }
       }
