@@ -71,6 +71,13 @@ public class uiPause : MonoBehaviour
     {
         this.bucksLabel.text = "You have "+ Bridge.CurrencyCount();
         this.fireballLabel.text = "You have "+ Bridge.NumberOfOwnedOfItem("fireball");
+        this.fireballLabelPause.text = "You have "+ Bridge.NumberOfOwnedOfItem("fireball");
+        this.lobInstalledPause.SetActive(Bridge.HasItem("lobShot"));
+        this.runInstalledPause.SetActive(Bridge.HasItem("runBoost"));
+        this.runFastInstalledPause.SetActive(Bridge.HasItem("runBoost2"));
+        this.runToNetInstalledPause.SetActive(Bridge.HasItem("netBoost"));
+        this.superHitInstalledPause.SetActive(Bridge.HasItem("superHitBoost"));
+        this.topSpinBoostInstalledPause.SetActive(Bridge.HasItem("topspinBoost"));
         
         if (!Bridge.HasItem("lobShot"))
         {
@@ -204,6 +211,7 @@ public class uiPause : MonoBehaviour
             Bridge.AddGrindCurrency(-1*cost);
             
             this.fireballLabel.text = "You have "+ Bridge.NumberOfOwnedOfItem("fireball");
+            this.fireballLabelPause.text = "You have "+ Bridge.NumberOfOwnedOfItem("fireball");
             this.bucksLabel.text = "You have "+ Bridge.CurrencyCount();
             
         }else{
