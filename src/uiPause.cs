@@ -71,7 +71,7 @@ public class uiPause : MonoBehaviour
     {
         this.bucksLabel.text = "You have "+ Bridge.CurrencyCount();
         this.fireballLabel.text = "You have "+ Bridge.NumberOfOwnedOfItem("fireball");
-        this.fireballLabelPause.text = "You have "+ Bridge.NumberOfOwnedOfItem("fireball");
+        this.fireballLabelPause.text = this.fireballLabel.text;
         this.lobInstalledPause.SetActive(Bridge.HasItem("lobShot"));
         this.runInstalledPause.SetActive(Bridge.HasItem("runBoost"));
         this.runFastInstalledPause.SetActive(Bridge.HasItem("runBoost2"));
@@ -211,7 +211,7 @@ public class uiPause : MonoBehaviour
             Bridge.AddGrindCurrency(-1*cost);
             
             this.fireballLabel.text = "You have "+ Bridge.NumberOfOwnedOfItem("fireball");
-            this.fireballLabelPause.text = "You have "+ Bridge.NumberOfOwnedOfItem("fireball");
+            this.fireballLabelPause.text = this.fireballLabel.text;
             this.bucksLabel.text = "You have "+ Bridge.CurrencyCount();
             
         }else{
