@@ -43,9 +43,9 @@ class UniversalUIAdapter : UIAdapter {
   /// </summary>
   public override void ShowSuperPause(bool showQuitMatchButton) {
     Debug.Log("show super pause!");
-    GameObject sr = GameObject.Find("UiPauseRoot");
-    uiPause myScriptA = (uiPause)sr.GetComponent("uiPause");
-    myScriptA.Pause();
+    GameObject pauseRoot = GameObject.Find("UiPauseRoot");
+    uiPause pauseMenu = (uiPause)pauseRoot.GetComponent("uiPause");
+    pauseMenu.Pause();
   }
 
   /// <summary>
@@ -53,16 +53,16 @@ class UniversalUIAdapter : UIAdapter {
   /// </summary>
   public override void ShowScoreboard(string msg, string oppCode, string oppName, string oppPoints, string humanPoints, 
                                   string oppGames, string humanGames, bool needsUpdate) {
-    GameObject sr = GameObject.Find("UiPauseRoot");
-    uiScoreboard myScriptA = (uiScoreboard)sr.GetComponent("uiScoreboard");
-    myScriptA.msgA = msg;
-    myScriptA.oppCodeA = oppCode;
-    myScriptA.oppNameA = oppName;
-    myScriptA.oppPointsA = oppPoints;
-    myScriptA.humanPointsA = humanPoints;
-    myScriptA.oppGamesA = oppGames;
-    myScriptA.humanGamesA = humanGames;
-    myScriptA.showScoreboard();
+    GameObject pauseRoot = GameObject.Find("UiPauseRoot");
+    uiScoreboard scoreboard = (uiScoreboard)pauseRoot.GetComponent("uiScoreboard");
+    scoreboard.msgA = msg;
+    scoreboard.oppCodeA = oppCode;
+    scoreboard.oppNameA = oppName;
+    scoreboard.oppPointsA = oppPoints;
+    scoreboard.humanPointsA = humanPoints;
+    scoreboard.oppGamesA = oppGames;
+    scoreboard.humanGamesA = humanGames;
+    scoreboard.showScoreboard();
   }
 
   /// <summary>
@@ -70,36 +70,36 @@ class UniversalUIAdapter : UIAdapter {
   /// the last two branches.
   /// </summary>
   public override void UpdateScoreboard(bool isHumanVictory, bool isPointUpdate, bool wasAdNowDeuce, string newVal, string message, string previousOpponentPoints) {
-    GameObject sr = GameObject.Find("UiPauseRoot");
-    uiScoreboard myScriptA = (uiScoreboard)sr.GetComponent("uiScoreboard");
+    GameObject pauseRoot = GameObject.Find("UiPauseRoot");
+    uiScoreboard scoreboard = (uiScoreboard)pauseRoot.GetComponent("uiScoreboard");
     if (isHumanVictory && isPointUpdate && !wasAdNowDeuce) {
-      myScriptA.humanPointsA = newVal;
-      myScriptA.updateScore();
-      myScriptA.animationPlayerScore();
+      scoreboard.humanPointsA = newVal;
+      scoreboard.updateScore();
+      scoreboard.animationPlayerScore();
     } else if (!isHumanVictory && isPointUpdate && !wasAdNowDeuce) {
-      myScriptA.oppPointsA = newVal;
-      myScriptA.updateScore();
-      myScriptA.animationOppScore();
+      scoreboard.oppPointsA = newVal;
+      scoreboard.updateScore();
+      scoreboard.animationOppScore();
     } else if (isHumanVictory && isPointUpdate && wasAdNowDeuce) {
-      myScriptA.humanPointsA = "40";
-      myScriptA.oppPointsA = "40";
-      myScriptA.updateScore();
-      myScriptA.animationOppScore();
+      scoreboard.humanPointsA = "40";
+      scoreboard.oppPointsA = "40";
+      scoreboard.updateScore();
+      scoreboard.animationOppScore();
     } else if (!isHumanVictory && isPointUpdate && wasAdNowDeuce) {
-      myScriptA.humanPointsA = "40";
-      myScriptA.oppPointsA = "40";
-      myScriptA.updateScore();
-      myScriptA.animationPlayerScore();
+      scoreboard.humanPointsA = "40";
+      scoreboard.oppPointsA = "40";
+      scoreboard.updateScore();
+      scoreboard.animationPlayerScore();
     } else if (isHumanVictory && !isPointUpdate) {
-      myScriptA.humanPointsA = "Win";
-      myScriptA.humanGamesA = newVal;
-      myScriptA.updateScore();
-      myScriptA.animationPlayerGames();
+      scoreboard.humanPointsA = "Win";
+      scoreboard.humanGamesA = newVal;
+      scoreboard.updateScore();
+      scoreboard.animationPlayerGames();
     } else if (!isHumanVictory && !isPointUpdate) {
-      myScriptA.oppPointsA = "Win";
-      myScriptA.oppGamesA = newVal;
-      myScriptA.updateScore();
-      myScriptA.animationOppGames();
+      scoreboard.oppPointsA = "Win";
+      scoreboard.oppGamesA = newVal;
+      scoreboard.updateScore();
+      scoreboard.animationOppGames();
     }
   }
 
