@@ -346,10 +346,10 @@ public class UniversalUIScript : MonoBehaviour {
                                         int addedXP, int totalXPToLevelUp)
   {
     levelExp = yourLevelBeforeAddingAnyXP;
-    experience = yourXPBeforeAddingAnyXP * 1f;
-    exPoint = 0 + addedXP;
+    experience = yourXPBeforeAddingAnyXP;
+    exPoint = addedXP;
     // Must be set before the scale and percentage below, which divide by it.
-    expMaxForLevel = totalXPToLevelUp * 1f;
+    expMaxForLevel = totalXPToLevelUp;
     expbar.transform.localScale = scaleForExpBar(expMaxForLevel, yourXPBeforeAddingAnyXP);
     yourLevelApartment.text = "Your Level: " + levelExp;
     Debug.Log(percentage);
