@@ -204,7 +204,7 @@ public class uiPause : MonoBehaviour
         int cost = 10;
         if (Bridge.CurrencyCount() >= cost ){
             
-            // The fireballs are granted before the currency is deducted. Both labels are refreshed
+            // The fireballs are granted before the currency is deducted. The labels are refreshed
             // afterwards.
             Persist.AndroidSetBoughtSomeOf("fireball", 10);
             
