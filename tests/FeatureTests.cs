@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job, through the example's scenes and the game's own GameManager.
+/// One test a feature, through the example's scenes and the game's own GameManager.
 /// </summary>
-public class JobTests : GameTest {
+public class FeatureTests : GameTest {
   [Fact]
   public void FirstLaunchOpensTheCityCourtAndALaterOneTheApartment() {
     Player.Start();
